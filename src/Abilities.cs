@@ -51,9 +51,9 @@ namespace BrariLia
             public override IEnumerator OnSacrifice()
             {
                 CardInfo evolution;
-                // Picks the next card from the Unity object name: the two torralia cards swap into
+                // Picks the next card from the card's name: the two torralia cards swap into
                 // each other, and any other name becomes the totem card.
-                switch (((UnityEngine.Object)(PlayableCard)).name)
+                switch (((Card)this.PlayableCard).Info.name)
                 {
                     case "torralia_Soulsa":
                         evolution = CardLoader.GetCardByName("torralia_Soluno");

@@ -36,11 +36,10 @@ public class PlayableCard : Card
     public List<CardModificationInfo> TemporaryMods = new();
     public List<SpecialCardBehaviour> Behaviours;
     public void AddTemporaryMod(CardModificationInfo mod) => TemporaryMods.Add(mod);
-    // The card takes the info's name, and a behaviour pointing back at it per special ability.
+    // The card takes the info, and a behaviour pointing back at it per special ability.
     public void SetInfo(CardInfo info)
     {
         Info = info;
-        name = info.name;
         Behaviours = info.specialAbilities.Select(ability => (SpecialCardBehaviour)Activator.CreateInstance(SpecialCardBehaviour.BehaviourTypes[ability])).ToList();
         Behaviours.ForEach(behaviour => behaviour.PlayableCard = this);
     }

@@ -73,7 +73,7 @@ public class PluginTests
         IEnumerator sacrifice = behaviour.OnSacrifice();
         sacrifice.MoveNext();
         card.StartCoroutine((IEnumerator)sacrifice.Current);
-        Assert.Equal(evolution, card.name);
+        Assert.Equal(evolution, card.Info.name);
         Assert.NotSame(copyable, card.Info.Mods.Single());
         Assert.False(card.Info.Mods.Single().nonCopyable);
         sacrifice.MoveNext();
@@ -86,6 +86,6 @@ public class PluginTests
         var behaviour = Place<Abilities.DropCat>("bittyBrariLia_TestCard");
         Assert.True(behaviour.RespondsToDie(false, null));
         behaviour.StartCoroutine(behaviour.OnDie(false, null));
-        Assert.Equal("Cat", behaviour.PlayableCard.slot.Card.name);
+        Assert.Equal("Cat", behaviour.PlayableCard.slot.Card.Info.name);
     }
 }
