@@ -16,10 +16,10 @@ namespace BrariLia
         {
             // Creates a 1-power, 2-health card named "bittyBrariLia" that carries both special
             // behaviours below, using the same texture for portrait and emission.
-            CardInfo card = CardManager.New("bittyBrariLia", "TestCard", "TestCard", 1, 2, "test card.")
+            CardInfo card = CardManager.New(Plugin.CardPrefix, "TestCard", "TestCard", 1, 2, "test card.")
                 .AddSpecialAbilities(SoulsaTransform.soulsaTransform, Abilities.DropCat.dropCat)
                 .SetPortraitAndEmission(Tools.LoadTexture("portrait_test"), Tools.LoadTexture("portrait_test"));
-            CardManager.Add("bittyBrariLia", card);
+            CardManager.Add(Plugin.CardPrefix, card);
         }
         public class SoulsaTransform : SpecialCardBehaviour
         {
@@ -27,7 +27,7 @@ namespace BrariLia
             /// Registration runs once, when the class is first used, and the returned Id is what
             /// AddCards attaches to the card.
             /// </summary>
-            public static readonly SpecialTriggeredAbility soulsaTransform = SpecialTriggeredAbilityManager.Add("calnerio.inscryption.brarilia", "soulsaTransform", typeof(Abilities.SoulsaTransform)).Id;
+            public static readonly SpecialTriggeredAbility soulsaTransform = SpecialTriggeredAbilityManager.Add(Plugin.PluginGuid, "soulsaTransform", typeof(Abilities.SoulsaTransform)).Id;
             public override bool RespondsToResolveOnBoard()
             {
                 return true;
@@ -79,7 +79,7 @@ namespace BrariLia
         }
         public class DropCat : SpecialCardBehaviour
         {
-            public static readonly SpecialTriggeredAbility dropCat = SpecialTriggeredAbilityManager.Add("calnerio.inscryption.brarilia", "dropCat", typeof(Abilities.DropCat)).Id;
+            public static readonly SpecialTriggeredAbility dropCat = SpecialTriggeredAbilityManager.Add(Plugin.PluginGuid, "dropCat", typeof(Abilities.DropCat)).Id;
             public override bool RespondsToDie(bool wasSacrifice, PlayableCard killer)
             {
                 return true;
