@@ -17,7 +17,7 @@ namespace BrariLia
             // Creates a 1-power, 2-health card named "bittyBrariLia" that carries both special
             // behaviours below, using the same texture for portrait and emission.
             CardInfo card = CardManager.New(Plugin.CardPrefix, "TestCard", "TestCard", 1, 2, "test card.")
-                .AddSpecialAbilities(SoulsaTransform.soulsaTransform, Abilities.DropCat.dropCat)
+                .AddSpecialAbilities(SoulsaTransform.soulsaTransform, DropCat.dropCat)
                 .SetPortraitAndEmission(Tools.LoadTexture("portrait_test"), Tools.LoadTexture("portrait_test"));
             CardManager.Add(Plugin.CardPrefix, card);
         }
@@ -27,7 +27,7 @@ namespace BrariLia
             /// Registration runs once, when the class is first used, and the returned Id is what
             /// AddCards attaches to the card.
             /// </summary>
-            public static readonly SpecialTriggeredAbility soulsaTransform = SpecialTriggeredAbilityManager.Add(Plugin.PluginGuid, "soulsaTransform", typeof(Abilities.SoulsaTransform)).Id;
+            public static readonly SpecialTriggeredAbility soulsaTransform = SpecialTriggeredAbilityManager.Add(Plugin.PluginGuid, "soulsaTransform", typeof(SoulsaTransform)).Id;
             public override bool RespondsToResolveOnBoard()
             {
                 return true;
@@ -53,7 +53,7 @@ namespace BrariLia
                 CardInfo evolution;
                 // Picks the next card from the card's name: the two torralia cards swap into
                 // each other, and any other name becomes the totem card.
-                switch (((Card)this.PlayableCard).Info.name)
+                switch (this.PlayableCard.Info.name)
                 {
                     case "torralia_Soulsa":
                         evolution = CardLoader.GetCardByName("torralia_Soluno");
@@ -67,10 +67,9 @@ namespace BrariLia
                 }
                 // Only mods not marked nonCopyable carry over; each is cloned so the new card gets
                 // its own instance.
-                foreach (var modificationInfo in ((Card)this.PlayableCard).Info.Mods.FindAll((CardModificationInfo x) => !x.nonCopyable))
+                foreach (var modificationInfo in this.PlayableCard.Info.Mods.FindAll((CardModificationInfo x) => !x.nonCopyable))
                 {
-                    var copiedMod = (CardModificationInfo)modificationInfo.Clone();
-                    evolution.Mods.Add(copiedMod);
+                    evolution.Mods.Add((CardModificationInfo)modificationInfo.Clone());
                 }
                 yield return this.PlayableCard.TransformIntoCard(evolution, null, null);
                 // Short pause after the transform before the sacrifice sequence continues.
@@ -79,7 +78,7 @@ namespace BrariLia
         }
         public class DropCat : SpecialCardBehaviour
         {
-            public static readonly SpecialTriggeredAbility dropCat = SpecialTriggeredAbilityManager.Add(Plugin.PluginGuid, "dropCat", typeof(Abilities.DropCat)).Id;
+            public static readonly SpecialTriggeredAbility dropCat = SpecialTriggeredAbilityManager.Add(Plugin.PluginGuid, "dropCat", typeof(DropCat)).Id;
             public override bool RespondsToDie(bool wasSacrifice, PlayableCard killer)
             {
                 return true;
