@@ -14,7 +14,7 @@ namespace BrariLia
         
         public static void AddCards()
         {
-            // Creates a 1-power, 2-health card named "bittyBrariLia" that carries both special
+            // Creates a 1-power, 2-health card "bittyBrariLia_TestCard" that carries both special
             // behaviours below, using the same texture for portrait and emission.
             CardInfo card = CardManager.New(Plugin.CardPrefix, "TestCard", "TestCard", 1, 2, "test card.")
                 .AddSpecialAbilities(SoulsaTransform.soulsaTransform, DropCat.dropCat)
